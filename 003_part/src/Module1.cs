@@ -124,6 +124,19 @@ internal partial class Module1 {
         free((void*)buffer);
         return null;
     }
+    /// <summary>
+    /// Stores in dest its own zero-terminated copy of count characters from p, so p may be freed
+    /// afterwards. The copy comes from malloc and is released with free.
+    /// </summary>
+    internal static unsafe void hj(std.j* dest, char* p, uint count) {
+        char* copy = (char*)malloc((count + 1u) << 1);
+        for (uint i = 0u; i < count; i++) {
+            copy[i] = p[i];
+        }
+        copy[count] = '\0';
+        dest->p = copy;
+        dest->count = count;
+    }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool Utf8ToWideString(byte* pIN, std.j* dest) {
         // uint.MaxValue becomes -1 when cast to int, so the input is treated as zero-terminated

@@ -1,0 +1,10 @@
+namespace std {
+    /// <summary>
+    /// A wide string that owns its characters: p is a zero-terminated copy from malloc, count the
+    /// number of characters before the terminator. Module1.hj fills it.
+    /// </summary>
+    internal unsafe struct j {
+        internal char* p;
+        internal uint count;
+    }
+}
