@@ -25,7 +25,7 @@ public class ProgramTests : IDisposable
     void Start(params string[] args)
     {
         string commandLine = "\"" + Path.Combine(Dir, "FolderConfig.exe") + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\""));
-        program = Process.Start(new ProcessStartInfo("mono", commandLine) { UseShellExecute = false });
+        program = Process.Start(new ProcessStartInfo("mono", commandLine) { UseShellExecute = false, WorkingDirectory = Path.GetTempPath() });
     }
 
     static string Xdotool(string args)
@@ -44,7 +44,7 @@ public class ProgramTests : IDisposable
     // connection while other clients come and go.
     static string[] Windows(string title, int count)
     {
-        for (int i = 0; i < 150; i++)
+        for (Stopwatch clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 30;)
         {
             string[] ids = Xdotool("search --sync --onlyvisible --name \"^" + title + "$\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             if (ids.Length == count)
