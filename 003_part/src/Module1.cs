@@ -59,6 +59,8 @@ internal partial class Module1 {
                 penc++;
                 if (*penc == 0) {
                     *pOut = (byte)high;
+                    pOut++;
+                    count++;
                     break;
                 }
                 sbyte low = *penc;
