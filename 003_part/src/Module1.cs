@@ -130,7 +130,7 @@ internal partial class Module1 {
     /// Stores in dest its own zero-terminated copy of count characters from p, so p may be freed
     /// afterwards. The copy comes from malloc and is released with free.
     /// </summary>
-    internal static unsafe void hj(std.j* dest, char* p, uint count) {
+    internal static unsafe void AssignWideString(std.wstring* dest, char* p, uint count) {
         char* copy = (char*)malloc((count + 1u) << 1);
         for (uint i = 0u; i < count; i++) {
             copy[i] = p[i];
@@ -140,7 +140,7 @@ internal partial class Module1 {
         dest->count = count;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool Utf8ToWideString(byte* pIN, std.j* dest) {
+    internal static unsafe bool Utf8ToWideString(byte* pIN, std.wstring* dest) {
         // uint.MaxValue becomes -1 when cast to int, so the input is treated as zero-terminated
         // and the result includes the terminator.
         char* wide = MultiByteToWide(65001u, pIN, uint.MaxValue);
@@ -151,8 +151,9 @@ internal partial class Module1 {
         while (*end != 0) {
             end++;
         }
-        // The wide buffer is freed right after this call, so hj must not keep the pointer.
-        hj(dest, wide, (uint)(end - wide));
+        // The wide buffer is freed right after this call, so AssignWideString must not keep the
+        // pointer.
+        AssignWideString(dest, wide, (uint)(end - wide));
         free((void*)wide);
         return true;
     }
