@@ -16,21 +16,21 @@ namespace Ixreto
         {
         }
 
-        public ResStringUtil(String sss, CultureInfo ci)
+        public ResStringUtil(String baseName, CultureInfo ci)
         {
             // Resources come from the entry assembly; a null culture means ResourceManager uses
             // the current UI culture.
-            _theResource = new ResourceManager(sss, Assembly.GetEntryAssembly());
+            _theResource = new ResourceManager(baseName, Assembly.GetEntryAssembly());
             this._cultureInfo = ci;
         }
-        public ResStringUtil(String sss) : this(sss, null)
+        public ResStringUtil(String baseName) : this(baseName, null)
         { }
 
-        List<string> da_ = new List<string>();
+        List<string> _missingKeys = new List<string>();
         public void showUnI18Ned()
         {
             DTRACE("IIIIIIIIIIIIIIIIIIIIIIIIIIIIIII18NNNNNNNNNNNNNNNNNNNNNNNNNNNNNNNNN");
-            foreach (string s in da_)
+            foreach (string s in _missingKeys)
             {
                 DTRACE(s);
             }
@@ -42,10 +42,10 @@ namespace Ixreto
             String ret = _theResource.GetString(s, _cultureInfo);
             // Each missing key is recorded once; the list grows with every distinct untranslated
             // key.
-            if (string.IsNullOrEmpty(ret) && !da_.Contains(s))
+            if (string.IsNullOrEmpty(ret) && !_missingKeys.Contains(s))
             {
                 DTRACE("\"" + s + "\" is not I18Ned.");
-                da_.Add(s);
+                _missingKeys.Add(s);
             }
             // A null or empty resource falls back to the key itself, so callers always get
             // non-empty text for a non-empty key.

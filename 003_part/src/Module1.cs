@@ -1,19 +1,19 @@
 internal partial class Module1 {
     [System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
+    internal static extern unsafe int MultiByteToWideChar(uint codePage, uint flags, sbyte* multiByteStr, int multiByteCount, char* wideCharStr, int wideCharCount);
     [System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
+    internal static extern unsafe int WideCharToMultiByte(uint codePage, uint flags, char* wideCharStr, int wideCharCount, sbyte* multiByteStr, int multiByteCount, sbyte* defaultChar, int* usedDefaultChar);
     [System.Runtime.InteropServices.DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* malloc(uint p0);
+    internal static extern unsafe void* malloc(uint size);
     [System.Runtime.InteropServices.DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void free(void* p0);
+    internal static extern unsafe void free(void* memory);
     [System.Runtime.InteropServices.DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe char* wcsrchr(char* p0, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char p1);
+    internal static extern unsafe char* wcsrchr(char* str, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char c);
 
     /// <summary>
     /// Maps one ASCII hex digit to 0..15; any other character returns 16, which callers treat as
@@ -163,20 +163,20 @@ internal partial class Module1 {
         }
         // Elevation is only attempted when the process is not already admin and the settings file
         // cannot be written.
-        if (!Ixreto.FolderConfig.PowWrite.IsAdmin() && !Ixreto.FolderConfig.PowWrite.do_c_write(Ixreto.FolderConfig.Settings.UserIniFullpath)) {
+        if (!Ixreto.FolderConfig.PowWrite.IsAdmin() && !Ixreto.FolderConfig.PowWrite.CanWrite(Ixreto.FolderConfig.Settings.UserIniFullpath)) {
             try {
-                System.Diagnostics.ProcessStartInfo e = new System.Diagnostics.ProcessStartInfo();
+                System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
                 // Verb "runas" only takes effect through the shell, so UseShellExecute must stay
                 // true.
-                e.UseShellExecute = true;
-                e.WorkingDirectory = System.Environment.CurrentDirectory;
-                e.FileName = System.Windows.Forms.Application.ExecutablePath;
-                e.Arguments = Ixreto.FolderConfig.PowWrite.getArgForCreate(args);
-                e.Verb = "runas";
-                System.Diagnostics.Process p = System.Diagnostics.Process.Start(e);
-                p.WaitForExit();
+                startInfo.UseShellExecute = true;
+                startInfo.WorkingDirectory = System.Environment.CurrentDirectory;
+                startInfo.FileName = System.Windows.Forms.Application.ExecutablePath;
+                startInfo.Arguments = Ixreto.FolderConfig.PowWrite.getArgForCreate(args);
+                startInfo.Verb = "runas";
+                System.Diagnostics.Process process = System.Diagnostics.Process.Start(startInfo);
+                process.WaitForExit();
                 // The elevated copy does the work, so its exit code is passed back unchanged.
-                return p.ExitCode;
+                return process.ExitCode;
             } catch (System.Exception ex) {
                 Ixreto.CppUtils.CenteredMessageBox(ex.Message, Ixreto.FolderConfig.Settings.Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 return -1610612730;

@@ -11,7 +11,7 @@ namespace Ixreto.FolderConfig {
         /// Opens the file for writing, or creates it when it is missing, without changing its
         /// content; a file it created is deleted again.
         /// </summary>
-        internal static bool do_c_write(string path) {
+        internal static bool CanWrite(string path) {
             bool existed = System.IO.File.Exists(path);
             try {
                 using (new System.IO.FileStream(path, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write)) {
@@ -32,30 +32,30 @@ namespace Ixreto.FolderConfig {
         /// escaped and the backslashes before them and before the closing quote doubled.
         /// </summary>
         internal static string getArgForCreate(string[] args) {
-            System.Text.StringBuilder e = new System.Text.StringBuilder();
+            System.Text.StringBuilder commandLine = new System.Text.StringBuilder();
             foreach (string arg in args) {
-                if (e.Length != 0) {
-                    e.Append(' ');
+                if (commandLine.Length != 0) {
+                    commandLine.Append(' ');
                 }
                 if (arg.Length != 0 && arg.IndexOfAny(new char[] { ' ', '\t', '"' }) < 0) {
-                    e.Append(arg);
+                    commandLine.Append(arg);
                     continue;
                 }
-                e.Append('"');
+                commandLine.Append('"');
                 int backslashes = 0;
                 foreach (char c in arg) {
                     if (c == '\\') {
                         backslashes++;
                         continue;
                     }
-                    e.Append('\\', c == '"' ? backslashes * 2 + 1 : backslashes);
-                    e.Append(c);
+                    commandLine.Append('\\', c == '"' ? backslashes * 2 + 1 : backslashes);
+                    commandLine.Append(c);
                     backslashes = 0;
                 }
-                e.Append('\\', backslashes * 2);
-                e.Append('"');
+                commandLine.Append('\\', backslashes * 2);
+                commandLine.Append('"');
             }
-            return e.ToString();
+            return commandLine.ToString();
         }
     }
 }
