@@ -106,7 +106,7 @@ internal partial class Module1 {
             }
             return buffer;
         }
-        free((void*)buffer);
+        free(buffer);
         return null;
     }
     internal static unsafe byte* WideToUtf8(char* pIN) {
@@ -123,7 +123,7 @@ internal partial class Module1 {
         if (written != 0 && written == size) {
             return buffer;
         }
-        free((void*)buffer);
+        free(buffer);
         return null;
     }
     /// <summary>
@@ -154,7 +154,7 @@ internal partial class Module1 {
         // The wide buffer is freed right after this call, so AssignWideString must not keep the
         // pointer.
         AssignWideString(dest, wide, (uint)(end - wide));
-        free((void*)wide);
+        free(wide);
         return true;
     }
     internal static int Main(string[] args) {
@@ -208,7 +208,7 @@ internal partial class Module1 {
         return e.ToString();
     }
     internal static void ShowUsageError(string s) {
-        Ixreto.CppUtils.CenteredMessageBox(string.Concat(s + "\r\n\r\n", GetUsage()), "FolderConfig", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+        Ixreto.CppUtils.CenteredMessageBox(s + "\r\n\r\n" + GetUsage(), "FolderConfig", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
     }
     internal static void ShowError(System.Exception ex) {
         Ixreto.CppUtils.CenteredMessageBox(ex.Message, "FolderConfig", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
